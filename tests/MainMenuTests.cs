@@ -1,0 +1,35 @@
+using UnityEngine;
+using Xunit;
+
+public class MainMenuTests : Play
+{
+	[Fact]
+	public void PlayLoadsTheGameOnlyTheFirstTimeThenWeaponSelection()
+	{
+		PlayerPrefs.SetFloat("SoundValue", 0.5f);
+		PlayerPrefs.SetFloat("MusicValue", 0.25f);
+		Start("MainMenu", "click ButtonPressed_Play", "wait 0.4");
+		Assert.Equal(0.5f, Find("Main Camera").GetComponent<AudioSource>().volume);
+		Assert.Equal(0.25f, Find("2D Camera").GetComponent<AudioSource>().volume);
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Contains("Main Camera plays ButtonClick", output.ToString());
+		Assert.Contains("Admob- Showing Interstitial Ad", output.ToString());
+		Run("wait 0.2");
+		Assert.Equal("LoadingSceen", Application.loadedLevelName);
+
+		Restart("MainMenu", "click ButtonPressed_Play", "wait 0.6");
+		Assert.Equal("WeaponSelection", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void WithoutSoundButtonsActAtOnceAndTheAdObjectStays()
+	{
+		Start("MainMenu", "wait 2");
+		Assert.Contains("Ads: banner shown", output.ToString());
+		Run("click ButtonPressed_MoreGames", "key Escape", "click ButtonPressed_Settings", "wait 0.02");
+		Assert.Contains("Application.OpenURL https://play.google.com/store/apps/developer?id=Allevia%20Games&hl=en", output.ToString());
+		Assert.Contains("Application.Quit", output.ToString());
+		Assert.Equal("Settings", Application.loadedLevelName);
+		Assert.Single(Host.Objects, o => o.name == "GoogleMobileAds" && o.GetComponent<GoogleMobileAdsImplement>() != null && Host.Objects[0] == o);
+	}
+}
