@@ -95,6 +95,8 @@ public static class Commands
 		{
 			string shown = o.GetComponent<UILabel>()?.text.Replace("\n", "\\n") ?? o.GetComponent<UITexture>()?.mainTexture?.name
 				?? o.GetComponent<UISlider>()?.sliderValue.ToString(CultureInfo.InvariantCulture) ?? Place(o.transform);
+			AudioSource audio = o.GetComponent<AudioSource>();
+			if (audio != null) shown = (shown == null ? string.Empty : shown + ", ") + "volume " + audio.volume.ToString(CultureInfo.InvariantCulture);
 			Console.WriteLine("  " + o.name + (shown == null ? string.Empty : ": " + shown));
 		}
 		foreach (string drawn in Host.drawn) Console.WriteLine("  GUI " + drawn);
