@@ -17,7 +17,7 @@ public class DamageThePlayer : MonoBehaviour {
 			Debug.Log("Enemy Found !");
 			GameController.isGameOver = true;
 		}
-		if(col.gameObject.tag == "Hurldes"){
+		if(col.gameObject.tag == "Hurdles"){
 			Debug.Log("Hurldes Found !");
 			GameController.isGameOver = true;
 		}

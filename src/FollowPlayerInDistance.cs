@@ -12,10 +12,9 @@ public class FollowPlayerInDistance : MonoBehaviour {
 	
 	void Update()
 	{
-		// The new z equals the player's z. x and y stay where they were placed in the scene.
-		difference = player.transform.position - gameObject.transform.position;
+		// Keeps the z distance to the player taken at start. x and y stay where they were placed in the scene.
 		gameObject.transform.position =
 			new Vector3(gameObject.transform.position.x,gameObject.transform.position.y, 
-				player.position.z+difference.z);
+				player.position.z-difference.z);
 	}
 }

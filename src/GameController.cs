@@ -110,11 +110,12 @@ public class GameController : MonoBehaviour {
 			{
 				distanceInThisRun = 0 ;
 				playerCoveredDistance = 0 ;
+				isJumped1 = false ;
 			}
 
-			// Tasks 1 to 3 advance within the mission; finishing task 4 moves to task 1 of the
+			// Tasks 1 to 4 advance within the mission; finishing task 5 moves to task 1 of the
 			// next mission.
-			if(currenttask < 4)
+			if(currenttask < 5)
 			{
 				// Both counters reset to 0 so the next task is measured from zero.
 				if(distanceInThisRun >= mission1Task1)

@@ -20,7 +20,7 @@ public class InstantiateEnemy : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-		if(isGameOver && !isInvokedCancel)
+		if(GameController.isGameOver && !isInvokedCancel)
 		{
 			CancelInvoke("EnemySpawnner");
 			isInvokedCancel = true ;

@@ -23,7 +23,7 @@ public class InstantiateHurdles : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		if(isGameOver && !isInvokedCancel)
+		if(GameController.isGameOver && !isInvokedCancel)
 		{
 			CancelInvoke("HurdlesSpawnner");
 			isInvokedCancel = true ;

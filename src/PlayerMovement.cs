@@ -107,6 +107,7 @@ public class PlayerMovement : MonoBehaviour {
 		jump = 0.08f ;
 		}
 		isGorunded = false ;
+		GameController.isJumped1 = true ;
 		// ResetPosition puts the player back at the starting height 2 s after the jump.
 		Invoke("ResetPosition",2f);
 	}

@@ -105,6 +105,8 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.deltaTime = FrameTime * Time.timeScale;
+			now += Time.deltaTime;
+			Time.realtimeSinceStartup += FrameTime;
 			drawn = new List<string>();
 			GUI.fields = 0;
 			foreach (MonoBehaviour script in Running().Where(s => !s.started))
@@ -118,8 +120,6 @@ namespace UnityEngine
 				Touch();
 			}
 			Each("Update");
-			now += Time.deltaTime;
-			Time.realtimeSinceStartup += FrameTime;
 			foreach (Invocation due in invokes.Where(i => i.due <= now + 1e-6).OrderBy(i => i.due).ToList())
 			{
 				if (!invokes.Contains(due)) continue;
