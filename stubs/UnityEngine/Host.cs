@@ -60,7 +60,7 @@ namespace UnityEngine
 		/// <summary>An object kept out of the scene, for Instantiate.</summary>
 		public static GameObject Prefab(string name) { return new GameObject(name, false); }
 
-		/// <summary>Starts over as a new run of the program: no objects, time 1, a fresh seed, PlayerPrefs read
+		/// <summary>Starts over as a new run of the program: no objects or input, time 1, a fresh seed, PlayerPrefs read
 		/// again from dataPath, where the databases are kept too.</summary>
 		public static void Reset(string dataPath)
 		{
@@ -68,6 +68,11 @@ namespace UnityEngine
 			routines.Clear();
 			touching.Clear();
 			level = null;
+			key = null;
+			axis = 0;
+			tilt = null;
+			press = null;
+			field = 0;
 			Time.timeScale = 1;
 			Random.generator = new System.Random(1);
 			Application.persistentDataPath = dataPath;
