@@ -99,7 +99,7 @@ public static class Commands
 			if (audio != null) shown = (shown == null ? string.Empty : shown + ", ") + "volume " + audio.volume.ToString(CultureInfo.InvariantCulture);
 			Console.WriteLine("  " + o.name + (shown == null ? string.Empty : ": " + shown));
 		}
-		foreach (string drawn in Host.drawn) Console.WriteLine("  GUI " + drawn);
+		foreach (string drawn in Host.drawn) Console.WriteLine("  GUI " + drawn.Replace("\n", "\n      "));
 		foreach (var pref in Host.Prefs) Console.WriteLine("  PlayerPrefs " + pref.Key + " = " + Convert.ToString(pref.Value, CultureInfo.InvariantCulture));
 	}
 

@@ -78,6 +78,7 @@ public class DB_MissionManager : MonoBehaviour {
 		{
 			DisplayStoredRowsInDB(db, ref querySelect);
 		}
+		GUI.Label(new Rect(400, 100, 600, 500), log);
 		
 		
 		/********************** START OF ENTER NEW RECORD PARTS **************/
@@ -143,8 +144,9 @@ public class DB_MissionManager : MonoBehaviour {
 	//select stored rows of the table
 	private void DisplayStoredRowsInDB(SQLiteDB db, ref string log){		
 		SQLiteQuery qr= new SQLiteQuery(db,querySelect);		
-		qr.Step();
-		
+		while(qr.Step()){
+			this.log +="\n"+qr.GetInteger("TotalMissionNumber")+" | "+qr.GetInteger("MissionNumber")+" | "+qr.GetInteger("TasksNumber")+" | "+qr.GetString("StatementsAginstMissions")+" | "+qr.GetInteger("ValuesForMission")+" | "+qr.GetInteger("TypesForMission");
+		}
 		qr.Release();
 	}
 	
