@@ -9,8 +9,8 @@ public class MainMenuTests : Play
 		PlayerPrefs.SetFloat("SoundValue", 0.5f);
 		PlayerPrefs.SetFloat("MusicValue", 0.25f);
 		Start("MainMenu", "click ButtonPressed_Play", "wait 0.4");
-		Assert.Equal(0.5f, Find("Main Camera").GetComponent<AudioSource>().volume);
-		Assert.Equal(0.25f, Find("2D Camera").GetComponent<AudioSource>().volume);
+		Assert.Equal(0.5f, Volume("Main Camera"));
+		Assert.Equal(0.25f, Volume("2D Camera"));
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		Assert.Contains("Main Camera plays ButtonClick", output.ToString());
 		Assert.Contains("Admob- Showing Interstitial Ad", output.ToString());

@@ -4,8 +4,6 @@ using Xunit;
 
 public class MenuTests : Play
 {
-	static float Volume(string camera) { return Find(camera).GetComponent<AudioSource>().volume; }
-
 	static float Slider(string name) { return Find(name).GetComponent<UISlider>().sliderValue; }
 
 	[Fact]

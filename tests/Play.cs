@@ -46,5 +46,7 @@ public abstract class Play : IDisposable
 
 	protected static GameObject Find(string name) { return Host.Objects.First(o => o.name == name); }
 
+	protected static float Volume(string camera) { return Find(camera).GetComponent<AudioSource>().volume; }
+
 	protected static string Label(string name) { return Find(name).GetComponent<UILabel>().text; }
 }

@@ -153,7 +153,7 @@ namespace UnityEngine
 			}
 			catch (Exception e)
 			{
-				Console.WriteLine(e.GetType().Name + ": " + e.Message);
+				Report(e);
 				return;
 			}
 			// null and WWW resume in the next frame, WaitForSeconds once that much scaled time has passed.
@@ -162,12 +162,15 @@ namespace UnityEngine
 			routines.Add(routine);
 		}
 
+		/// <summary>A script's exception is printed, as in Unity's console, and the frame goes on.</summary>
+		internal static void Report(Exception e) { Console.WriteLine(e.GetType().Name + ": " + e.Message); }
+
 		internal static List<GameObject> Active() { return objects.Where(o => o.activeSelf && !o.destroyed).ToList(); }
 
 		static IEnumerable<MonoBehaviour> Running()
 		{
-			return Active().SelectMany(o => o.Scripts()).Where(s => s.enabled).ToList()
-				.Where(s => s.enabled && s.gameObject.activeSelf && !s.gameObject.destroyed);
+			// Each script is checked again when its turn comes, as an earlier one may have disabled it.
+			return Active().SelectMany(o => o.Scripts()).ToList().Where(s => s.enabled && s.gameObject.activeSelf && !s.gameObject.destroyed);
 		}
 
 		static void Each(string method)

@@ -143,7 +143,7 @@ namespace UnityEngine
 			}
 			catch (Exception e)
 			{
-				Console.WriteLine(e.GetType().Name + ": " + e.Message);
+				Host.Report(e);
 			}
 			return true;
 		}
