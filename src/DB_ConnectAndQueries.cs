@@ -67,7 +67,7 @@ public class DB_ConnectAndQueries : MonoBehaviour
 	}
 	
 	
-	//reading the selected rows
+	//reading the first selected row
 	private void Test2(SQLiteDB db, ref string log) {
 		SQLiteQuery qr= new SQLiteQuery(db,querySelect);	
 		while (qr.Step()){
@@ -78,7 +78,7 @@ public class DB_ConnectAndQueries : MonoBehaviour
 			taskValue = qr.GetInteger("TaskValue");
 			typeOfTask = qr.GetInteger("TypeOfTask");
 			
-			throw new Exception("Test string are not equal!");
+			break;
 		}
 		qr.Release();
 	

@@ -29,7 +29,7 @@ public class DB_MissionManager : MonoBehaviour {
 	
 	//queries
 	private string queryCreate="CREATE TABLE IF NOT EXISTS OutOfTheDead_GameMissionManager (TotalMissionNumber INTEGER PRIMARY KEY, MissionNumber INTEGER, TasksNumber INTEGER, StatementsAginstMissions TEXT, ValuesForMission INTEGER, TypesForMission INTEGER);";
-	private string queryInsert="INSERT INTO OutOfTheDead_GameMissionManager (TotalMissionNumber, MissionNumber, TasksNumber, StatementsAginstMissions, ValuesForMission, TypesForMission) VALUES(TotalMissionNumber, MissionNumber, TasksNumber, StatementsAginstMissions, ValuesForMission, TypesForMission);";
+	private string queryInsert="INSERT INTO OutOfTheDead_GameMissionManager (TotalMissionNumber, MissionNumber, TasksNumber, StatementsAginstMissions, ValuesForMission, TypesForMission) VALUES(?1, ?2, ?3, ?4, ?5, ?6);";
 	private string querySelect="SELECT * FROM OutOfTheDead_GameMissionManager;";
 	private string queryDelete="DROP TABLE IF EXISTS OutOfTheDead_GameMissionManager;";
 	
@@ -137,6 +137,12 @@ public class DB_MissionManager : MonoBehaviour {
 	//inserting data into the table
 	private void InsertQuery(SQLiteDB db, ref string log){	
 		SQLiteQuery qr = new SQLiteQuery(db, queryInsert);
+		qr.Bind(currentTotalTasks);
+		qr.Bind(MissionNumber);
+		qr.Bind(TasksNumber);
+		qr.Bind(StatementsAginstMissions);
+		qr.Bind(ValuesForMission);
+		qr.Bind(TypesForMission);
 		qr.Step();
 		qr.Release();
 	}

@@ -136,15 +136,14 @@ public class GameController : MonoBehaviour {
 			}
 			else
 			{
-				if(distanceInThisRun >= mission1Task1)
+				// The last mission has no next one, so its fifth task stays the current task.
+				if(distanceInThisRun >= mission1Task1 && currentMissionNumber < refManager.missionManager.Count)
 				{
 					distanceInThisRun = 0 ;
 					playerCoveredDistance = 0 ;
 					currenttask = 1 ;
 					currentMissionNumber +=1 ;
 					
-					// No upper bound is checked here; the next mission must exist in
-					// missionManager.
 					PlayerPrefs.SetInt("CurrentMissionNumber",currentMissionNumber);
 					PlayerPrefs.SetInt("currentMissionTaskNo",currenttask);
 					DisplayTasks();
@@ -338,6 +337,7 @@ public class GameController : MonoBehaviour {
 	void  ButtonPressed_Resume()
 	{
 		mainCam.audio.volume = PlayerPrefs.GetFloat("MusicValue");
+		cam2D.audio.volume = PlayerPrefs.GetFloat("MusicValue");
 		isGamePaused = false ;
 		Time.timeScale = 1 ;
 		gamePlayButtons.SetActive(true);

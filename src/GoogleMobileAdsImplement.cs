@@ -8,8 +8,8 @@ using GoogleMobileAds.Api;
 /// </summary>
 public class GoogleMobileAdsImplement : MonoBehaviour {
 	
-	private BannerView bannerView;
-	private InterstitialAd interstitial;
+	private static BannerView bannerView;
+	private static InterstitialAd interstitial;
 	
 	/********************************************************************************
 	IMPORTANT:
@@ -21,7 +21,8 @@ public class GoogleMobileAdsImplement : MonoBehaviour {
 	private static bool objCreated = false;
 	/// <summary>
 	/// Only the first instance survives scene loads. The static flag stays set for the whole
-	/// process, so later copies are left in their own scene and are not marked to persist.
+	/// process, so later copies are destroyed before their Start; the scripts that hold one share
+	/// the first instance's ads.
 	/// </summary>
 	void Awake()
 	{ 
@@ -32,6 +33,7 @@ public class GoogleMobileAdsImplement : MonoBehaviour {
 		}
 		else
 		{
+			Destroy(gameObject);
 		}
 	}
 

@@ -16,6 +16,15 @@ public class MainMenuController : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
+		// Both volumes start at 1 on the first launch, as Settings would set them.
+		if(!PlayerPrefs.HasKey("MusicValue"))
+		{
+			PlayerPrefs.SetFloat("MusicValue",1f);
+		}
+		if(!PlayerPrefs.HasKey("SoundValue"))
+		{
+			PlayerPrefs.SetFloat("SoundValue",1f);
+		}
 		Camera.main.audio.volume = PlayerPrefs.GetFloat("SoundValue");
 		cam2D.audio.volume = PlayerPrefs.GetFloat("MusicValue");
 

@@ -34,10 +34,10 @@ public class PlayerMovement : MonoBehaviour {
 	// frozen.
 	transform.Translate(Vector3.forward * Time.deltaTime * playerInitialSpeed);
 
-		if(isGorunded == false && jump !=0)
+		if(isGorunded == false && jump >0)
 		{
-			// Each frame lowers the jump by 0.002 while airborne; at or below 0.1 on the ground it
-			// resets to 0.
+			// Each frame lowers the jump by 0.002 while airborne and rising; once it is used up, or
+			// at or below 0.1 on the ground, it resets to 0.
 			jump = jump - 0.002f ;
 		}
 		else

@@ -61,9 +61,8 @@ public class RotateCamera : MonoBehaviour {
 			executedOnce = true ;
 
 
-			// localRotation.y is a quaternion component, not an angle in degrees, used here as the
-			// Euler y.
-			playerDiesPos = Quaternion.Euler(15.56f, transform.localRotation.y, -30);
+			// Keeps the current yaw in degrees.
+			playerDiesPos = Quaternion.Euler(15.56f, transform.localEulerAngles.y, -30);
 
 			transform.rotation = Quaternion.Slerp(transform.rotation, playerDiesPos,Time.deltaTime * smooth);
 

@@ -30,7 +30,7 @@ public class TypeWriterEffect : MonoBehaviour {
 
         loading.text = typewriterText;
 
-        if(wholeText.Length == typewriterText.Length){
+        if(wholeText.Length == typewriterText.Length && !IsInvoking("DisableThisGameObject")){
             Invoke("DisableThisGameObject",1.5f);
         }
     }

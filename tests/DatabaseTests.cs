@@ -66,16 +66,17 @@ public class DatabaseTests : Play
 	}
 
 	[Fact]
-	public void DoneRaisesTheMissionCountThenTheGivenInsertFails()
+	public void DoneStoresTheTypedRecordAndRaisesTheMissionCount()
 	{
 		PlayerPrefs.SetInt("TotalMissionNumber", 4);
 		Start("DB_MissionManager", "gui Want to Insert New Record Into DATABASE ?", "type 1 123456");
 		Assert.Equal(5, Host.drawn.Count(d => d.StartsWith("field")));
 		Assert.Equal("field 1: 12345", Drawn("field 1"));
-		Run("gui Done ?");
+		Run("type 3 Run 900 meters", "type 4 900", "gui Done ?");
 		Assert.Equal(5, PlayerPrefs.GetInt("TotalMissionNumber"));
-		Assert.Contains("SqliteException: SQLite Error 1: 'no such column: TotalMissionNumber'.", output.ToString());
 		Run("wait 0.02");
 		Assert.DoesNotContain(Host.drawn, d => d.StartsWith("field"));
+		Run("gui Want to see Stored Records ?");
+		Assert.EndsWith(".db\n5 | 12345 | 0 | Run 900 meters | 900 | 0", Drawn("Database"));
 	}
 }

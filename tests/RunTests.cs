@@ -66,6 +66,21 @@ public class RunTests : Play
 	}
 
 	[Fact]
+	public void TheLastMissionsFifthTaskStaysTheCurrentTask()
+	{
+		PlayerPrefs.SetInt("CurrentMissionNumber", 7);
+		PlayerPrefs.SetInt("currentMissionTaskNo", 5);
+		Start("MainScene", begin);
+		Run("axis -1", "wait 43");
+		Assert.True(int.Parse(Label("DistanceCovered")) > 2200);
+		Assert.Equal(7, PlayerPrefs.GetInt("CurrentMissionNumber"));
+		Assert.Equal(5, PlayerPrefs.GetInt("currentMissionTaskNo"));
+		Assert.DoesNotContain("Exception", output.ToString());
+		Restart("MainScene", "wait 0.1", "click TapToPlay", "wait 0.1");
+		Assert.Equal("Kill 2200 zombies with mace in total", Label("CurrentTask"));
+	}
+
+	[Fact]
 	public void AJumpLiftsThePlayerAndRestartsTheCountOfMissionTwo()
 	{
 		PlayerPrefs.SetInt("CurrentMissionNumber", 2);
@@ -75,7 +90,9 @@ public class RunTests : Play
 		Run("gui Jump", "wait 0.3");
 		Assert.InRange(At("Player").y, 1.5f, 3);
 		Assert.InRange(int.Parse(Label("DistanceCovered")), 0, 10);
-		Run("wait 2.2");
+		Run("wait 1.5");
+		Assert.InRange(At("Player").y, 1.5f, 3);
+		Run("wait 0.7");
 		Assert.InRange(At("Player").y, 1, 1.1f);
 		Assert.True(int.Parse(Label("DistanceCovered")) > 20);
 		Assert.False(GameController.isJumped1);

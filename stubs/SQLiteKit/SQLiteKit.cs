@@ -51,6 +51,12 @@ public class SQLiteQuery
 		command.Prepare();
 	}
 
+	/// <summary>Gives the next numbered parameter of the statement, ?1, ?2 and on, its value.</summary>
+	public void Bind(object value)
+	{
+		command.Parameters.AddWithValue("?" + (command.Parameters.Count + 1), value);
+	}
+
 	public bool Step()
 	{
 		if (reader == null) reader = command.ExecuteReader();

@@ -96,6 +96,8 @@ namespace UnityEngine
 			build();
 			building = false;
 			foreach (GameObject o in objects.Skip(first).Where(o => o.activeSelf).ToList()) o.Wake();
+			// What the scene's Awake destroys is removed before any Start runs.
+			Flush();
 		}
 
 		/// <summary>Sends the message to every active object; false when none of them takes it.</summary>
@@ -135,8 +137,7 @@ namespace UnityEngine
 			routines.RemoveAll(r => r.owner.gameObject.destroyed || !r.owner.gameObject.activeSelf);
 			foreach (Routine routine in routines.Where(r => r.frame < frames && r.until <= now + 1e-6).ToList()) Resume(routine);
 			Each("OnGUI");
-			foreach (GameObject o in destroying.ToList()) Remove(o);
-			destroying.Clear();
+			Flush();
 			frames++;
 			if (level == null) return;
 			string next = level;
@@ -194,6 +195,12 @@ namespace UnityEngine
 					b.gameObject.Send(message, a);
 				}
 			touching = overlapping;
+		}
+
+		static void Flush()
+		{
+			foreach (GameObject o in destroying.ToList()) Remove(o);
+			destroying.Clear();
 		}
 
 		static void Remove(GameObject o)

@@ -117,6 +117,20 @@ namespace UnityEngine
 		public Vector3 localPosition { get { return position; } set { position = value; } }
 		public Quaternion localRotation { get { return rotation; } set { rotation = value; } }
 
+		/// <summary>The rotation as the angles, 0 to 360 degrees, that Quaternion.Euler takes.</summary>
+		public Vector3 localEulerAngles
+		{
+			get
+			{
+				Quaternion q = rotation;
+				return new Vector3(Degrees(Math.Asin(Math.Clamp(2 * (q.w * q.x - q.y * q.z), -1, 1))),
+					Degrees(Math.Atan2(2 * (q.x * q.z + q.w * q.y), 1 - 2 * (q.x * q.x + q.y * q.y))),
+					Degrees(Math.Atan2(2 * (q.x * q.y + q.w * q.z), 1 - 2 * (q.x * q.x + q.z * q.z))));
+			}
+		}
+
+		static float Degrees(double radians) { return (float)((radians * 180 / Math.PI + 360) % 360); }
+
 		/// <summary>Moves along the object's own axes.</summary>
 		public void Translate(Vector3 translation) { position = position + rotation * translation; }
 	}
@@ -173,6 +187,8 @@ namespace UnityEngine
 		}
 
 		public void CancelInvoke(string methodName) { Host.invokes.RemoveAll(i => i.target == this && i.method == methodName); }
+
+		public bool IsInvoking(string methodName) { return Host.invokes.Exists(i => i.target == this && i.method == methodName); }
 
 		/// <summary>Runs the routine to its first yield, then resumes it in later frames.</summary>
 		public void StartCoroutine(IEnumerator routine) { Host.Resume(new Host.Routine { owner = this, body = routine }); }
