@@ -35,7 +35,7 @@ public class DB_DisplayCurrentMissionAndItsTasks : MonoBehaviour {
 	
 		task_Number= PlayerPrefs.GetInt("currentMissionTaskNo",1);			
 		
-		label_CurrentMissionTasks.text=("Mission "+mission_Number+" Tasks").ToString();
+		label_CurrentMissionTasks.text="Mission "+mission_Number+" Tasks";
 		
 		// Needs at least one mission with five tasks. Index 4 is the fifth task.
 		Debug.Log(refManager.missionManager[0].tasks[4].statementForTask);
@@ -61,7 +61,7 @@ public class DB_DisplayCurrentMissionAndItsTasks : MonoBehaviour {
 			taskValue = refManager.missionManager[ids].tasks[counter].valueOfTasks;
 		    typeOfTask = refManager.missionManager[ids].tasks[counter].typeOfTasks;
 			
-			label_Tasks[counter].text=(string.Empty+StatementForTask+string.Empty ).ToString();
+			label_Tasks[counter].text=StatementForTask;
 			
 			// Tasks numbered below the stored task number count as done and get texture 1. For
 			// example, a stored 3 marks tasks 1 and 2 done.

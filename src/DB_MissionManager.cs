@@ -86,11 +86,11 @@ public class DB_MissionManager : MonoBehaviour {
 		{
 			GUI.Label(new Rect(10, 100, 200, 20), TotalMissionNumber.ToString());
 			//textfields for entering the data
-			MissionNumber=GUI.TextField(new Rect(10,130,200,20),MissionNumber.ToString(),5);
-			TasksNumber=GUI.TextField(new Rect(10,160,200,20),TasksNumber.ToString(),5);
+			MissionNumber=GUI.TextField(new Rect(10,130,200,20),MissionNumber,5);
+			TasksNumber=GUI.TextField(new Rect(10,160,200,20),TasksNumber,5);
 			StatementsAginstMissions=GUI.TextField(new Rect(10,190,200,20),StatementsAginstMissions,50);
-			ValuesForMission=GUI.TextField(new Rect(10,210,200,20),ValuesForMission.ToString(),10);
-			TypesForMission=GUI.TextField(new Rect(10,240,200,20),TypesForMission.ToString(),5);
+			ValuesForMission=GUI.TextField(new Rect(10,210,200,20),ValuesForMission,10);
+			TypesForMission=GUI.TextField(new Rect(10,240,200,20),TypesForMission,5);
 			
 			if(GUI.Button(new Rect(10, 300, 100, 50), " Done ? ")){
 				

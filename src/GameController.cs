@@ -19,8 +19,7 @@ public class GameController : MonoBehaviour {
 		RotateCamera.isGameEnds = false ;
 		RotateCamera.canPlayerMove = false ;
 		mainCam.audio.volume = 0 ;
-		int temp_CurrentMissionNumber = PlayerPrefs.GetInt("CurrentMissionNumber",1);
-		if(temp_CurrentMissionNumber >= 4)
+		if(PlayerPrefs.GetInt("CurrentMissionNumber",1) >= 4)
 		{
 			chainSaw.SetActive(true);
 		}
@@ -201,8 +200,7 @@ public class GameController : MonoBehaviour {
 	}
 	
 	void DestroyHurdlesGameObjectsWithTag(string tag) {
-		GameObject[] taggedGameObjects = (GameObject[])
-			GameObject.FindGameObjectsWithTag(tag);
+		GameObject[] taggedGameObjects = GameObject.FindGameObjectsWithTag(tag);
 		
 		foreach (GameObject taggedGameObject in taggedGameObjects) {
 			Destroy(taggedGameObject);
@@ -210,8 +208,7 @@ public class GameController : MonoBehaviour {
 	}
 	
 	void DestroyEnemyGameObjectsWithTag(string tag) {
-		GameObject[] taggedGameObjects = (GameObject[])
-			GameObject.FindGameObjectsWithTag(tag);
+		GameObject[] taggedGameObjects = GameObject.FindGameObjectsWithTag(tag);
 		
 		foreach (GameObject taggedGameObject in taggedGameObjects) {
 			Destroy(taggedGameObject);
@@ -296,7 +293,7 @@ public class GameController : MonoBehaviour {
 	{
 		RotateCamera.canPlayerMove = true ;
 		gamePlayButtons.SetActive(true);
-		cam2D.audio.volume = PlayerPrefs.GetFloat("MusicValue");;
+		cam2D.audio.volume = PlayerPrefs.GetFloat("MusicValue");
 		isGamePaused = false ;
 		Time.timeScale = 1 ;
 		PlayerMovement.playerInitialSpeed = 1 ;
@@ -322,7 +319,7 @@ public class GameController : MonoBehaviour {
 	//PauseMenu
 	void ButtonPressed_Restart()
 	{
-		cam2D.audio.volume = PlayerPrefs.GetFloat("MusicValue");;
+		cam2D.audio.volume = PlayerPrefs.GetFloat("MusicValue");
 		googleRef.ShowInterstitial();
 		PlayerMovement.playerInitialSpeed = 1 ;
 		player.SendMessage("SetPlayerSpeedFromGameController",1,SendMessageOptions.DontRequireReceiver);
