@@ -52,7 +52,7 @@ public class GameController : MonoBehaviour {
 	public GameObject popUps ;
 	int currentMissionNumber ;
 	int currenttask ;
-	int mission1Task1 ;
+	int currentTaskValue ;
 
 
 	/// <summary>
@@ -64,14 +64,14 @@ public class GameController : MonoBehaviour {
 		yield return  new WaitForSeconds(0.01f);
 
 		currentMissionTasksRoDo.text =  refManager.missionManager[currentMissionNumber - 1 ].tasks[currenttask - 1 ].statementForTask ;
-		mission1Task1 =  refManager.missionManager[currentMissionNumber - 1 ].tasks[currenttask - 1 ].valueOfTasks ;
+		currentTaskValue =  refManager.missionManager[currentMissionNumber - 1 ].tasks[currenttask - 1 ].valueOfTasks ;
 
 		label_CurrentMission.text = "Mission "+currentMissionNumber +" Tasks " ;
 	}
 
 	public UILabel currentMissionTasksRoDo ;
 	public static  bool isAttacked ;
-	public static bool isJumped1 = false ;
+	public static bool isJumped = false ;
 	public GameObject bloodSplater ;
 
 	void Update () {
@@ -105,11 +105,11 @@ public class GameController : MonoBehaviour {
 
 			//MISSION MANAGER
 
-			if(currentMissionNumber == 2 && isJumped1)
+			if(currentMissionNumber == 2 && isJumped)
 			{
 				distanceInThisRun = 0 ;
 				playerCoveredDistance = 0 ;
-				isJumped1 = false ;
+				isJumped = false ;
 			}
 
 			// Tasks 1 to 4 advance within the mission; finishing task 5 moves to task 1 of the
@@ -117,7 +117,7 @@ public class GameController : MonoBehaviour {
 			if(currenttask < 5)
 			{
 				// Both counters reset to 0 so the next task is measured from zero.
-				if(distanceInThisRun >= mission1Task1)
+				if(distanceInThisRun >= currentTaskValue)
 				{
 					distanceInThisRun = 0 ;
 					playerCoveredDistance = 0 ;
@@ -125,7 +125,7 @@ public class GameController : MonoBehaviour {
 					
 					// Progress is saved at once, so a quit mid-run keeps the completed task.
 					PlayerPrefs.SetInt("currentMissionTaskNo",currenttask);
-					mission1Task1 =  refManager.missionManager[currentMissionNumber - 1 ].tasks[currenttask - 1 ].valueOfTasks ;
+					currentTaskValue =  refManager.missionManager[currentMissionNumber - 1 ].tasks[currenttask - 1 ].valueOfTasks ;
 					DisplayTasks();
 					currentMissionTasksRoDo.text =  refManager.missionManager[currentMissionNumber - 1 ].tasks[currenttask - 1 ].statementForTask ;
 					
@@ -136,7 +136,7 @@ public class GameController : MonoBehaviour {
 			else
 			{
 				// The last mission has no next one, so its fifth task stays the current task.
-				if(distanceInThisRun >= mission1Task1 && currentMissionNumber < refManager.missionManager.Count)
+				if(distanceInThisRun >= currentTaskValue && currentMissionNumber < refManager.missionManager.Count)
 				{
 					distanceInThisRun = 0 ;
 					playerCoveredDistance = 0 ;
@@ -147,7 +147,7 @@ public class GameController : MonoBehaviour {
 					PlayerPrefs.SetInt("currentMissionTaskNo",currenttask);
 					DisplayTasks();
 					currentMissionTasksRoDo.text =  refManager.missionManager[currentMissionNumber - 1 ].tasks[currenttask - 1 ].statementForTask ;
-					mission1Task1 =  refManager.missionManager[currentMissionNumber - 1 ].tasks[currenttask - 1 ].valueOfTasks ;
+					currentTaskValue =  refManager.missionManager[currentMissionNumber - 1 ].tasks[currenttask - 1 ].valueOfTasks ;
 					
 					label_CurrentMission.text = "Mission "+currentMissionNumber +" Tasks " ;
 					

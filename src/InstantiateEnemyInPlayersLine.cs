@@ -31,7 +31,7 @@ public class InstantiateEnemyInPlayersLine : MonoBehaviour {
 	int enemyToGenerate ;
 	int counter ;
 	bool isLimit ;
-	bool isTimeTiIncreaseDifficulty ;
+	bool isTimeToIncreaseDifficulty ;
 	void EnemySpawnner()
 	{
 		// Every third spawn moves the range 1 closer: 20–25 becomes 5–10 after 15 steps.
@@ -51,7 +51,7 @@ public class InstantiateEnemyInPlayersLine : MonoBehaviour {
 				isLimit = true ;
 				CancelInvoke("EnemySpawnner");
 				InvokeRepeating ( "EnemySpawnner" , 1f, 1.3f ) ;
-				isTimeTiIncreaseDifficulty  = true ;
+				isTimeToIncreaseDifficulty  = true ;
 					
 			}
 		}
@@ -63,7 +63,7 @@ public class InstantiateEnemyInPlayersLine : MonoBehaviour {
 		enemyToGenerate = Random.Range(0,5);
 		Instantiate(enemy[enemyToGenerate],temp_VecFirst,gameObject.transform.rotation);
 
-		if(isTimeTiIncreaseDifficulty)
+		if(isTimeToIncreaseDifficulty)
 		{
 			Vector3 temp_Vec = new Vector3(player.transform.localPosition.x,gameObject.transform.position.y,player.transform.localPosition.z+Random.Range(min+4,max+8));
 			enemyToGenerate = Random.Range(0,5);

@@ -18,13 +18,13 @@ public class PlayerMovement : MonoBehaviour {
 
 	void Start () {
 		defaultYPosition = transform.localPosition.y ;
-		isGorunded = true ;
+		isGrounded = true ;
 		InvokeRepeating ( "IncreasePlayerSpeed" , 2f, 1f ) ;
 		ResetAxes();
 	}
 	float jump ;
 	float defaultYPosition ;
-	bool isGorunded ;
+	bool isGrounded ;
 	
 	void Update () {
 
@@ -34,7 +34,7 @@ public class PlayerMovement : MonoBehaviour {
 	// frozen.
 	transform.Translate(Vector3.forward * Time.deltaTime * playerInitialSpeed);
 
-		if(isGorunded == false && jump >0)
+		if(isGrounded == false && jump >0)
 		{
 			// Each frame lowers the jump by 0.002 while airborne and rising; once it is used up, or
 			// at or below 0.1 on the ground, it resets to 0.
@@ -44,7 +44,7 @@ public class PlayerMovement : MonoBehaviour {
 				if(jump <=0.1f)
 		{
 			jump = 0 ;
-			isGorunded = true ;
+			isGrounded = true ;
 		}
 
 	}
@@ -102,12 +102,12 @@ public class PlayerMovement : MonoBehaviour {
 	void JumpButtonPressed()
 	{
 
-		if(isGorunded == true)
+		if(isGrounded == true)
 		{
 		jump = 0.08f ;
 		}
-		isGorunded = false ;
-		GameController.isJumped1 = true ;
+		isGrounded = false ;
+		GameController.isJumped = true ;
 		// ResetPosition puts the player back at the starting height 2 s after the jump.
 		Invoke("ResetPosition",2f);
 	}
@@ -126,7 +126,7 @@ public class PlayerMovement : MonoBehaviour {
 		{
 			jump = 0.1f ;
 			CancelInvoke("ResetPosition");
-			isGorunded = true ;
+			isGrounded = true ;
 		}
 
 		transform.localPosition =  new Vector3(transform.localPosition.x ,defaultYPosition  , transform.localPosition.z);

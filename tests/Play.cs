@@ -21,7 +21,7 @@ public abstract class Play : IDisposable
 		// The game's static state as a new process has it.
 		typeof(GoogleMobileAdsImplement).GetField("objCreated", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 		GameController.isGameOver = false;
-		GameController.isJumped1 = false;
+		GameController.isJumped = false;
 	}
 
 	public void Dispose() { Console.SetOut(console); }

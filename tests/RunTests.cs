@@ -95,7 +95,7 @@ public class RunTests : Play
 		Run("wait 0.7");
 		Assert.InRange(At("Player").y, 1, 1.1f);
 		Assert.True(int.Parse(Label("DistanceCovered")) > 20);
-		Assert.False(GameController.isJumped1);
+		Assert.False(GameController.isJumped);
 	}
 
 	[Fact]
