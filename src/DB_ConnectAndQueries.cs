@@ -34,7 +34,7 @@ public class DB_ConnectAndQueries : MonoBehaviour
 	private string StatementForTask = string.Empty;
 	//queries
 	private string querySelect=string.Empty;
-	private string conn=string.Empty;
+	private string path=string.Empty;
 
 	//Start of Class
 	// Use this for initialization
@@ -60,15 +60,15 @@ public class DB_ConnectAndQueries : MonoBehaviour
 		
 		// StreamingAssets is read through WWW because on some platforms it sits inside the app
 		// package and has no file path.
-		conn=Application.streamingAssetsPath+"/OutOfTheDead_GameMissionManager.db";
+		path=Application.streamingAssetsPath+"/OutOfTheDead_GameMissionManager.db";
 		
-		WWW www=new WWW(conn );
+		WWW www=new WWW(path );
 		StartCoroutine(Download(www));
 	}
 	
 	
 	//reading the first selected row
-	private void Test2(SQLiteDB db, ref string log) {
+	private void ReadFirstSelectedRow(SQLiteDB db, ref string log) {
 		SQLiteQuery qr= new SQLiteQuery(db,querySelect);	
 		while (qr.Step()){
 			id=qr.GetInteger("ID");
@@ -102,7 +102,7 @@ public class DB_ConnectAndQueries : MonoBehaviour
 				
 				db.OpenStream("OutOfTheDead_GameMissionManager",stream);
 				log +="\nDatabase created! named stream: "+"stream2";
-				this.Test2(db, ref log);
+				this.ReadFirstSelectedRow(db, ref log);
 			} catch (Exception e){
 				// Any failure while opening or reading ends up in log only; the labels keep their
 				// previous values.
@@ -126,6 +126,6 @@ public class DB_ConnectAndQueries : MonoBehaviour
 		GUI.Label(new Rect(10, 350, 3000, 20), "StatementForTask : "+StatementForTask);
 		GUI.Label(new Rect(10, 400, 3000, 20), "counter : "+taskValue);
 		GUI.Label(new Rect(10, 450, 3000, 20), "counter : "+typeOfTask);
-		GUI.Label(new Rect(10, 500, 3000, 20), "path2 : "+conn);
+		GUI.Label(new Rect(10, 500, 3000, 20), "path2 : "+path);
 	}
 }

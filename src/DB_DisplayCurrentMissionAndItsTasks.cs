@@ -46,7 +46,7 @@ public class DB_DisplayCurrentMissionAndItsTasks : MonoBehaviour {
 	}
 		
 	//send mission and then update it
-	IEnumerator PrintTasks(int ids){//begin of IEnumerator
+	IEnumerator PrintTasks(int missionIndex){//begin of IEnumerator
 		
 		// Waits a second before filling the labels. label_Tasks and texture_Tasks_Bg need at least
 		// five entries each.
@@ -54,12 +54,12 @@ public class DB_DisplayCurrentMissionAndItsTasks : MonoBehaviour {
 		int counter=0;
 		while(counter<5){
 		
-			id = refManager.missionManager[ids].tasks[counter].id;
-			missionNumber = refManager.missionManager[ids].tasks[counter].missionId;
-			taskNumber = refManager.missionManager[ids].tasks[counter].tasksId;
-		    StatementForTask= refManager.missionManager[ids].tasks[counter].statementForTask;
-			taskValue = refManager.missionManager[ids].tasks[counter].valueOfTasks;
-		    typeOfTask = refManager.missionManager[ids].tasks[counter].typeOfTasks;
+			id = refManager.missionManager[missionIndex].tasks[counter].id;
+			missionNumber = refManager.missionManager[missionIndex].tasks[counter].missionId;
+			taskNumber = refManager.missionManager[missionIndex].tasks[counter].tasksId;
+		    StatementForTask= refManager.missionManager[missionIndex].tasks[counter].statementForTask;
+			taskValue = refManager.missionManager[missionIndex].tasks[counter].valueOfTasks;
+		    typeOfTask = refManager.missionManager[missionIndex].tasks[counter].typeOfTasks;
 			
 			label_Tasks[counter].text=StatementForTask;
 			

@@ -127,7 +127,7 @@ public class DB_MissionManager : MonoBehaviour {
 	Function for the sqlite functionalities
 	***********************************************/
 	//creation and loading of the database
-	private void CreateAndOpenDB(SQLiteDB db, ref string log){
+	private void CreateAndOpenDB(SQLiteDB db, ref string query){
 		SQLiteQuery qr = new SQLiteQuery(db, queryCreate);	
 		qr.Step();
 		qr.Release();
@@ -135,7 +135,7 @@ public class DB_MissionManager : MonoBehaviour {
 	
 	
 	//inserting data into the table
-	private void InsertQuery(SQLiteDB db, ref string log){	
+	private void InsertQuery(SQLiteDB db, ref string query){	
 		SQLiteQuery qr = new SQLiteQuery(db, queryInsert);
 		qr.Bind(currentTotalTasks);
 		qr.Bind(MissionNumber);
@@ -148,7 +148,7 @@ public class DB_MissionManager : MonoBehaviour {
 	}
 	
 	//select stored rows of the table
-	private void DisplayStoredRowsInDB(SQLiteDB db, ref string log){		
+	private void DisplayStoredRowsInDB(SQLiteDB db, ref string query){		
 		SQLiteQuery qr= new SQLiteQuery(db,querySelect);		
 		while(qr.Step()){
 			this.log +="\n"+qr.GetInteger("TotalMissionNumber")+" | "+qr.GetInteger("MissionNumber")+" | "+qr.GetInteger("TasksNumber")+" | "+qr.GetString("StatementsAginstMissions")+" | "+qr.GetInteger("ValuesForMission")+" | "+qr.GetInteger("TypesForMission");
