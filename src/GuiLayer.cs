@@ -10,7 +10,7 @@ public class GuiLayer : MonoBehaviour
 		// twice as wide.
 		GUI.matrix = Matrix4x4.Scale (new Vector3 (Screen.width / WIDTH, Screen.height / HEIGHT, 1)); 
 		
-		GUI.Box (new Rect (0f, -4f, 1024f, 30), string.Empty);
+		GUI.Box (new Rect (0f, -4f, WIDTH, 30), string.Empty);
 		GUILayout.Label ("Multi layers example");	
 		
 		if (GUI.Button (new Rect (WIDTH / 2 - 200 / 2, HEIGHT - 50 - 18, 200, 50), "Main menu")) {
