@@ -8,7 +8,6 @@ public class MissionManagerClass : MonoBehaviour {
 
 	public List<CurrentMissionsManager> missionManager;
 	
-	//***********Code#1 Begin
 	void Awake(){
 		// Built in Awake so the list exists before any Start that reads it, such as
 		// DB_DisplayCurrentMissionAndItsTasks.
@@ -22,5 +21,4 @@ public class MissionManagerClass : MonoBehaviour {
 		missionManager.Add(new CurrentMissionsManager(7));
 	
 	}
-	//***********Code#1 End
 }
